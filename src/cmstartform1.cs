@@ -84,6 +84,12 @@ namespace cardmaker2012
             InitializeComponent();
         }
 
+        [System.STAThread]
+        static void Main()
+        {
+            System.Windows.Forms.Application.Run(new cmstartform1());
+        }
+
         /// <summary>
         /// Splits the primary working area into two halves: the draft view on the left and the
         /// working board on the right, each 4 pixels smaller than the area. Every control's size is
@@ -3477,11 +3483,12 @@ namespace cardmaker2012
         }
 
         /// <summary>
-        /// SizeChanged can fire before Shown has created the start-form controls, and at that point
-        /// cmreposition_startform reaches controls that are still null.
+        /// SizeChanged can fire before Shown has created the start-form controls (the auto-scaling
+        /// in InitializeComponent does), so it waits until they exist.
         /// </summary>
         private void cmstartform1_SizeChanged(object sender, System.EventArgs e)
         {
+            if (cmwwwlinklabel == null) { return; }
             cmreposition_startform();
             cmrefresh_startform1();
             this.Refresh();
