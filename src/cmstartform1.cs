@@ -245,7 +245,7 @@ namespace cardmaker2012
 
             // label for from multicolor
             cmfrommulticolorlabel = new Label();
-            cmfrommulticolorlabel.Text = "Mmulticolor";
+            cmfrommulticolorlabel.Text = "Multicolor";
             cmfrommulticolorlabel.Top = cmfromtxtbx.Bottom;
             cmfrommulticolorlabel.Left = 15 + wd / 100;
             cmfrommulticolorlabel.ForeColor = System.Drawing.Color.Black; ;
@@ -1926,10 +1926,10 @@ namespace cardmaker2012
                         _cmdrwrect2_.Width = _cmdrwrect1_.Width;
                         if (_cmmax_ != 0)
                         {
-                            // When the line has text, the measuring rectangle is cut to one font
-                            // height, so each later measure returns only what fits on the first
-                            // wrapped line.
-                            _cmdrwrect2_.Height = (float)_cmfont_.Height;
+                            // When the line has text, the measuring rectangle is cut to one and a
+                            // half font heights, which holds one laid-out line but never two, so
+                            // each later measure returns only what fits on the first wrapped line.
+                            _cmdrwrect2_.Height = (float)_cmfont_.Height * 3 / 2;
                             _cmdrwrect2_.Width = _cmdrwrect1_.Width;
                         }
                         else
@@ -2158,7 +2158,7 @@ namespace cardmaker2012
                         _cmdrwrect2_.Width = _cmdrwrect1_.Width;
                         if (_cmmax_ != 0)
                         {
-                            _cmdrwrect2_.Height = (float)_cmfont_.Height;
+                            _cmdrwrect2_.Height = (float)_cmfont_.Height * 3 / 2;
                             _cmdrwrect2_.Width = _cmdrwrect1_.Width;
                         }
                         else
@@ -2346,7 +2346,7 @@ namespace cardmaker2012
                         _cmdrwrect2_.Width = _cmdrwrect1_.Width;
                         if (_cmmax_ != 0)
                         {
-                            _cmdrwrect2_.Height = (float)_cmfont_.Height;
+                            _cmdrwrect2_.Height = (float)_cmfont_.Height * 3 / 2;
                             _cmdrwrect2_.Width = _cmdrwrect1_.Width;
                         }
                         else
@@ -2546,7 +2546,7 @@ namespace cardmaker2012
                         _cmdrwrect2_.Width = _cmdrwrect1_.Width;
                         if (_cmmax_ != 0)
                         {
-                            _cmdrwrect2_.Height = (float)_cmfont_.Height;
+                            _cmdrwrect2_.Height = (float)_cmfont_.Height * 3 / 2;
                             _cmdrwrect2_.Width = _cmdrwrect1_.Width;
                         }
                         else
@@ -3071,6 +3071,8 @@ namespace cardmaker2012
             {
                 try
                 {
+                    // A preview leaves its own controller on the document, so the printer's is put back.
+                    cmprintdocument1.PrintController = new System.Drawing.Printing.StandardPrintController();
                     cmprintdocument1.Print();
                     System.Windows.Forms.MessageBox.Show("Printing Completed",
                     "CardMaker2012: Printing Completed", System.Windows.Forms.MessageBoxButtons.OK,
