@@ -193,19 +193,42 @@ namespace cardmaker2012.Tests
         }
 
         [Fact]
-        public void Multicolour_text_is_drawn_in_many_colours_and_wrapped()
+        public void Multicolour_text_of_each_block_is_drawn_in_many_colours_inside_its_block_and_wrapped()
         {
             using (cmapp app = new cmapp())
             {
                 cm_continue(app);
-                app.cm_do(() => app.cmform.cmbodymulticolorchkbx.Checked = true);
+                app.cm_do(() =>
+                {
+                    foreach (CheckBox _cmmulti_ in new[] { app.cmform.cmaddmulticolorchkbx, app.cmform.cmtomulticolorchkbx, app.cmform.cmbodymulticolorchkbx, app.cmform.cmfrommulticolorchkbx })
+                    {
+                        _cmmulti_.Checked = true;
+                    }
+                });
+                cm_write(app, app.cmform.cmaddresstxtbx, "Plot 5 Kampala Road");
+                cm_write(app, app.cmform.cmtowhotxtbx, "Dear Friend");
                 cm_write(app, app.cmform.cmbodytxtbx, string.Concat(Enumerable.Repeat("Happy birthday to you ", 16)));
+                cm_write(app, app.cmform.cmfromtxtbx, "From Ixro");
                 Bitmap _cmcard_ = app.cm_screen(app.cmform.cmdraftviewform);
-                Rectangle _cmbody_ = new Rectangle(32, _cmcard_.Height * 28 / 100, _cmcard_.Width - 80, _cmcard_.Height * 45 / 100);
-                System.Collections.Generic.List<Point> _cmink_ = cmapp.cm_ink(_cmcard_, _cmbody_, app.cm_do(() => app.cmform.cmdraftviewform.BackColor));
-                Assert.True(_cmink_.Select(p => _cmcard_.GetPixel(p.X, p.Y).ToArgb() & 0xC0C0C0).Distinct().Count() >= 8);
-                Assert.True(_cmink_.Max(p => p.Y) - _cmink_.Min(p => p.Y) > 2 * app.cm_do(() => app.cmform.cmbodytxtbx.Font.Height));
-                Assert.Empty(cm_cardink(app, cm_addresspart));
+                Color _cmback_ = app.cm_do(() => app.cmform.cmdraftviewform.BackColor);
+
+                // The four blocks, top to bottom, as shares of the card's height.
+                int[] _cmbands_ = { 0, 175, 315, 755, 950 };
+                int _cminside_ = 0;
+                for (int _cmblock_ = 0; _cmblock_ < 4; _cmblock_++)
+                {
+                    Rectangle _cmband_ = Rectangle.FromLTRB(32, _cmcard_.Height * _cmbands_[_cmblock_] / 1000, _cmcard_.Width - 48, _cmcard_.Height * _cmbands_[_cmblock_ + 1] / 1000);
+                    System.Collections.Generic.List<Point> _cmink_ = cmapp.cm_ink(_cmcard_, _cmband_, _cmback_);
+                    Assert.True(_cmink_.Select(p => _cmcard_.GetPixel(p.X, p.Y).ToArgb() & 0xC0C0C0).Distinct().Count() >= 5, "block " + _cmblock_);
+                    _cminside_ += _cmink_.Count;
+                    if (_cmblock_ == 2)
+                    {
+                        // The long body wraps over more than two lines.
+                        Assert.True(_cmink_.Max(p => p.Y) - _cmink_.Min(p => p.Y) > 2 * app.cm_do(() => app.cmform.cmbodytxtbx.Font.Height));
+                    }
+                }
+                // Nothing outside the blocks, but for the size grip at the bottom.
+                Assert.Equal(_cminside_, cmapp.cm_ink(_cmcard_, new Rectangle(0, 0, _cmcard_.Width, _cmcard_.Height - 20), _cmback_).Count);
             }
         }
 
