@@ -77,6 +77,16 @@ namespace cardmaker2012.Tests
             cmform.EndInvoke(r);
         }
 
+        /// <summary>
+        /// Lets the windows come up on the screen, or repaint what a closed dialog uncovered, which
+        /// wipes any card drawn under it, before the card is drawn again.
+        /// </summary>
+        public void cm_settle()
+        {
+            System.Threading.Thread.Sleep(500);
+            cm_do(() => System.Windows.Forms.Application.DoEvents());
+        }
+
         /// <summary>Clicks, and waits for the handler to return: for clicks that open no modal window.</summary>
         public void cm_press(Button b)
         {

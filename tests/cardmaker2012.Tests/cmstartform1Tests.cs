@@ -11,6 +11,7 @@ namespace cardmaker2012.Tests
         private static void cm_continue(cmapp app)
         {
             app.cm_press((Button)app.cm_find(app.cmform, "cmstartbtn"));
+            app.cm_settle();
         }
 
         /// <summary>Types into a text box and leaves it for the next one, as a user tabs on.</summary>
@@ -109,6 +110,7 @@ namespace cardmaker2012.Tests
                 Assert.True(cm_cardink(app, cm_addresspart).Count > 30);
             }
         }
+
         [Fact]
         public void Font_of_a_block_comes_from_the_Font_dialog()
         {
@@ -269,6 +271,7 @@ namespace cardmaker2012.Tests
                 IAsyncResult _cmclick_ = app.cm_click(app.cmform.cmbackgroundbtn);
                 Assert.Equal("Open", app.cm_answer("Open", dlg => cmapp.cm_all(dlg).OfType<ComboBox>().Single(c => c.Text == "").Text = _cmpicture_));
                 app.cm_wait(_cmclick_);
+                app.cm_settle();
                 app.cm_press(app.cmform.cmrefreshbtn);
                 Bitmap _cmcard_ = app.cm_screen(app.cmform.cmdraftviewform);
                 Color _cmback_ = app.cm_do(() => app.cmform.cmdraftviewform.BackColor);
@@ -302,6 +305,7 @@ namespace cardmaker2012.Tests
                 Assert.True(app.cm_do(() => app.cm_find(app.cmform, "cmstartbtn").Bottom < 500));
             }
         }
+
         [Fact]
         public void Folder_button_puts_the_picked_folder_in_the_folder_box()
         {
