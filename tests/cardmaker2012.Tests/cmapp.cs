@@ -28,7 +28,11 @@ namespace cardmaker2012.Tests
             {
                 _cmroot_ = System.IO.Path.GetDirectoryName(_cmroot_.TrimEnd('/'));
             }
-            Environment.SetEnvironmentVariable("PATH", System.IO.Path.Combine(_cmroot_, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH"));
+            string _cmstubs_ = System.IO.Path.Combine(_cmroot_, "stubs");
+            if (!Environment.GetEnvironmentVariable("PATH").StartsWith(_cmstubs_ + ":"))
+            {
+                Environment.SetEnvironmentVariable("PATH", _cmstubs_ + ":" + Environment.GetEnvironmentVariable("PATH"));
+            }
             // One folder for every test, emptied first: the file dialog goes back to the last
             // folder it was in, and shows an error where that folder is gone.
             cmfolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "cardmaker2012-tests");
