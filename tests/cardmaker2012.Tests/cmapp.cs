@@ -107,7 +107,7 @@ namespace cardmaker2012.Tests
             {
                 string _cmcaption_ = cm_do(() =>
                 {
-                    Form _cmmodal_ = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                    Form _cmmodal_ = cm_topmodal();
                     Button _cmbtn_ = _cmmodal_ == null ? null : cm_all(_cmmodal_).OfType<Button>().FirstOrDefault(b => b.Text == button && b.Visible);
                     if (_cmbtn_ == null) { return null; }
                     if (fill != null) { fill(_cmmodal_); }
@@ -120,12 +120,18 @@ namespace cardmaker2012.Tests
             throw new Xunit.Sdk.XunitException("no modal window with a " + button + " button came up");
         }
 
+        /// <summary>The modal window on top, if any; on the program's thread.</summary>
+        private static Form cm_topmodal()
+        {
+            return System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+        }
+
         /// <summary>Waits for a modal window and returns it, unanswered.</summary>
         public Form cm_modal()
         {
             for (int _cmtry_ = 0; _cmtry_ < 600; _cmtry_++)
             {
-                Form _cmmodal_ = cm_do(() => System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible));
+                Form _cmmodal_ = cm_do(() => cm_topmodal());
                 if (_cmmodal_ != null) { return _cmmodal_; }
                 System.Threading.Thread.Sleep(100);
             }
@@ -224,10 +230,10 @@ namespace cardmaker2012.Tests
                     // working board closing the rest through the program's own handler.
                     cmform.BeginInvoke(new Action(() =>
                     {
-                        Form[] _cmopen_ = System.Windows.Forms.Application.OpenForms.Cast<Form>().ToArray();
-                        Form _cmmodal_ = _cmopen_.LastOrDefault(f => f.Modal && f.Visible);
+                        Form _cmmodal_ = cm_topmodal();
+                        Form _cmlast_ = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault();
                         if (_cmmodal_ != null) { _cmmodal_.DialogResult = DialogResult.Cancel; }
-                        else if (_cmopen_.Length > 0) { _cmopen_.Last().Close(); }
+                        else if (_cmlast_ != null) { _cmlast_.Close(); }
                     }));
                 }
                 catch (InvalidOperationException) { }
