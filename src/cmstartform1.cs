@@ -1867,7 +1867,7 @@ namespace cardmaker2012
 
                 // Left is the default location. The combo box's index 1 ("Left") has no branch of
                 // its own, so it keeps this value.
-                _cmx_ = this.cmdraftviewform.Left + 36;
+                _cmx_ = 36;
                 _cmstrngfrmt_.Alignment = System.Drawing.StringAlignment.Near;
                 if (this.cmaddresslocncombbx.SelectedIndex == 0)
                 {
@@ -1896,7 +1896,7 @@ namespace cardmaker2012
 
                 // The address block is one third of the usable width wide and 14% of (height - 80)
                 // tall. Example: a 692 x 880 window gives 200 x 112.
-                _cmdrwrect1_ = new System.Drawing.RectangleF((float)_cmx_, (float)(cmdraftviewform.Top + 40), (float)((cmdraftviewform.Width - 92) / 3), (float)((cmdraftviewform.Height - 80) * 14 / 100));
+                _cmdrwrect1_ = new System.Drawing.RectangleF((float)_cmx_, (float)40, (float)((cmdraftviewform.Width - 92) / 3), (float)((cmdraftviewform.Height - 80) * 14 / 100));
                 if (cmaddmulticolorchkbx.Checked == false)
                 {
                     _cmgrfx_.DrawString(this.cmaddresstxtbx.Text, _cmfont_, _cmclrbrush_, _cmdrwrect1_, _cmstrngfrmt_);
@@ -2000,7 +2000,7 @@ namespace cardmaker2012
                                 _cmdrwrect0_ =
                                     new System.Drawing.RectangleF(
                                         (float)_cmx_ + _cmw_,
-                                        (float)cmdraftviewform.Top + 40 + _cmh_,
+                                        (float)40 + _cmh_,
                                         (float)_cmstrsize_.Width,
                                         (float)_cmstrsize_.Height);
                                 if (_cmstr_full_.Trim().Length == 0)
@@ -2069,7 +2069,7 @@ namespace cardmaker2012
                                 _cmstrsize_ = _cmgrfx_.MeasureString(_cmstr_full_, _cmfont_);
                                 _cmheight_ = System.Math.Max(_cmheight_, _cmstrsize_.Height);
                                 _cmdrwrect0_ = new System.Drawing.RectangleF
-                                    ((float)_cmx_ + _cmw_ , (float)cmdraftviewform.Top + 40 + _cmh_,
+                                    ((float)_cmx_ + _cmw_ , (float)40 + _cmh_,
                                         (float)_cmstrsize_.Width, (float)_cmstrsize_.Height);
                                 _cmgrfx_.DrawString(_cmstr_full_, _cmfont_, _cmclrbrush_, _cmdrwrect0_, _cmstrngfrmt_);
                                 if (_cmstr_full_.Trim().Length == 0)
@@ -2106,10 +2106,10 @@ namespace cardmaker2012
                  _cmclrbrush_.Color = this.cmtowhotxtbx.ForeColor;
                  _cmfont_ = this.cmtowhotxtbx.Font;
 
-                _cmx_ = this.cmdraftviewform.Left + 36;
+                _cmx_ = 36;
                 _cmfont_ = this.cmtowhotxtbx.Font;
 
-                _cmx_ = this.cmdraftviewform.Left + 36;
+                _cmx_ = 36;
                 if (this.cmtowholocncombbx.SelectedIndex == 0)
                 {
                     _cmx_ = (cmdraftviewform.Width - 92) / 3 + 12;
@@ -2304,9 +2304,9 @@ namespace cardmaker2012
                 // draw body
                 _cmclrbrush_.Color = this.cmbodytxtbx.ForeColor;
                 _cmfont_ = this.cmbodytxtbx.Font;
-                _cmx_ = this.cmdraftviewform.Left + 36;
+                _cmx_ = 36;
                 _cmfont_ = this.cmbodytxtbx.Font;
-                _cmx_ = this.cmdraftviewform.Left + 36;
+                _cmx_ = 36;
 
                 if (this.cmbodyaligncombbx.SelectedIndex == 0)
                 {
@@ -2495,8 +2495,8 @@ namespace cardmaker2012
                 _cmfont_ = this.cmfromtxtbx.Font;
 
                 _cmfont_ = this.cmfromtxtbx.Font;
-                _cmx_ = this.cmdraftviewform.Left + 36;
-                _cmx_ = this.cmdraftviewform.Left + 36;
+                _cmx_ = 36;
+                _cmx_ = 36;
                 if (this.cmfromlocncombbx.SelectedIndex == 0)
                 {
                     _cmx_ = (cmdraftviewform.Width - 92) / 3 + 12;

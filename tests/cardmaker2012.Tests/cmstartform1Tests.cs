@@ -174,14 +174,23 @@ namespace cardmaker2012.Tests
                 Assert.Equal(4, app.cm_do(() => app.cmform.cmaddresstxtbx.Left));
                 Assert.Equal(HorizontalAlignment.Left, app.cm_do(() => app.cmform.cmaddresstxtbx.TextAlign));
                 app.cm_press(app.cmform.cmrefreshbtn);
-                Assert.True(cm_cardink(app, cm_addresspart).Min(p => p.X) < _cmwidth_ / 6);
+                System.Collections.Generic.List<Point> _cmink_ = cm_cardink(app, cm_addresspart);
+                Assert.True(_cmink_.Min(p => p.X) < _cmwidth_ / 6);
+
+                // A moved draft view keeps the block at the same place on the card.
+                app.cm_do(() => { app.cmform.cmdraftviewform.Location = new Point(150, 20); app.cmform.cmdraftviewform.BringToFront(); });
+                app.cm_settle();
+                app.cm_press(app.cmform.cmrefreshbtn);
+                System.Collections.Generic.List<Point> _cmmoved_ = cm_cardink(app, cm_addresspart);
+                Assert.Equal(_cmink_.Min(p => p.X), _cmmoved_.Min(p => p.X));
+                Assert.Equal(_cmink_.Min(p => p.Y), _cmmoved_.Min(p => p.Y));
 
                 // Right location, right alignment: the text ends at the card's right third.
                 app.cm_do(() => { app.cmform.cmaddresslocncombbx.SelectedIndex = 2; app.cmform.cmaddressaligncombbx.SelectedIndex = 2; });
                 Assert.True(app.cm_do(() => app.cmform.cmaddresstxtbx.Left > app.cmform.cmworkboardform.Width / 2));
                 Assert.Equal(HorizontalAlignment.Right, app.cm_do(() => app.cmform.cmaddresstxtbx.TextAlign));
                 app.cm_press(app.cmform.cmrefreshbtn);
-                System.Collections.Generic.List<Point> _cmink_ = cm_cardink(app, cm_addresspart);
+                _cmink_ = cm_cardink(app, cm_addresspart);
                 Assert.True(_cmink_.Min(p => p.X) > _cmwidth_ / 2);
                 Assert.True(_cmink_.Max(p => p.X) > 3 * _cmwidth_ / 4);
 
