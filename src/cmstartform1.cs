@@ -2943,6 +2943,10 @@ namespace cardmaker2012
             }
             catch (System.Exception _cmexc_)
             {
+                System.Windows.Forms.MessageBox.Show("Cannot Save Card\n" + this.cmfoldernametxtbx.Text.Trim() + "\\" +
+                            this.cmfilenametxtbx.Text.Trim() + ".bmp",
+                            "CardMaker2012: Card Not Saved", System.Windows.Forms.MessageBoxButtons.OK,
+                            System.Windows.Forms.MessageBoxIcon.Hand);
             }
         }
 

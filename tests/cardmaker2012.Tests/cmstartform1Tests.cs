@@ -377,6 +377,10 @@ namespace cardmaker2012.Tests
                 Assert.Equal(_cmbefore_, System.IO.File.ReadAllBytes(_cmcard_));
                 cm_save(app, "card01", "cards", "CardMaker2012: File Exists|OK", "CardMaker2012: Card Saved|OK");
                 Assert.NotEqual(_cmbefore_, System.IO.File.ReadAllBytes(_cmcard_));
+
+                // A card that cannot be written, here for a folder of its name, is said so.
+                System.IO.Directory.CreateDirectory(System.IO.Path.Combine(app.cmfolder, "cards\\card02.bmp"));
+                cm_save(app, "card02", "cards", "CardMaker2012: Card Not Saved|OK");
             }
         }
 
