@@ -884,8 +884,10 @@ namespace cardmaker2012
 
                 if (_cmimageselecterror_ == System.Windows.Forms.DialogResult.OK)
                 {
+                    System.Drawing.Image _cmoldimage_ = this.cmimage;
                     this.cmimage =
                         System.Drawing.Image.FromFile(_cmimageselect_.FileName);
+                    if (_cmoldimage_ != null) { _cmoldimage_.Dispose(); }
 
                     cm_drawbackgroundimage();
 
@@ -895,8 +897,12 @@ namespace cardmaker2012
             }
             catch (System.Exception _cmexc_)
             {
+                System.Windows.Forms.MessageBox.Show("Cannot Load Picture\n" + _cmimageselect_.FileName,
+                            "CardMaker2012: Picture Not Loaded", System.Windows.Forms.MessageBoxButtons.OK,
+                            System.Windows.Forms.MessageBoxIcon.Hand);
             }
 
+            _cmgrfx_.Dispose();
         }
 
         /// <summary>
@@ -1000,6 +1006,8 @@ namespace cardmaker2012
             catch (System.Exception _cmexc_)
             {
             }
+            _cmimgAttrbs_.Dispose();
+            _cmgrfx_.Dispose();
         }
 
         /// <summary>
@@ -2830,6 +2838,10 @@ namespace cardmaker2012
                         10 + _cmindx_, cmdraftviewform.Height - 36);
                 }
             }
+            _cmstrngfrmt_.Dispose();
+            _cmpen_.Dispose();
+            _cmclrbrush_.Dispose();
+            _cmgrfx_.Dispose();
         }
 
         /// <summary>
@@ -2912,6 +2924,8 @@ namespace cardmaker2012
             // This copies from screen coordinates, so any window lying over the draft view at this
             // moment ends up in the picture.
             _cmgobj_.CopyFromScreen(cmdraftviewform.Left + 25, cmdraftviewform.Top + 7 + 38, 0, 0, _cmsize_); ;
+            _cmgobj_.Dispose();
+            _cmgrpx_.Dispose();
 
             return _cmreturnbmp_;
         }
@@ -2948,6 +2962,7 @@ namespace cardmaker2012
                             "CardMaker2012: Card Not Saved", System.Windows.Forms.MessageBoxButtons.OK,
                             System.Windows.Forms.MessageBoxIcon.Hand);
             }
+            _cmbmp_.Dispose();
         }
 
         private void cmgraph_printDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
@@ -2959,6 +2974,7 @@ namespace cardmaker2012
 
         private void cm_previewbtn_Click(object sender, System.EventArgs e)
         {
+            if (cmBitmap != null) { cmBitmap.Dispose(); }
             cmBitmap = cm_capturecard();
 
             //Center: image, Top 0, 
@@ -3026,6 +3042,7 @@ namespace cardmaker2012
         {
             cmprintdocument1.DocumentName = "CardMaker2012 Print";
             cmprintdialog1.Document = cmprintdocument1;
+            if (cmBitmap != null) { cmBitmap.Dispose(); }
             cmBitmap = cm_capturecard();
 
             //Center: image, Top 0, 
@@ -3471,6 +3488,9 @@ namespace cardmaker2012
             }
             _cmstrfmt_.FormatFlags = System.Drawing.StringFormatFlags.DirectionRightToLeft;
             _cmgrfx_.DrawString(_cmstr_, Font, _cmbrush_, (Width - _cmsize_.Width) / 2, (Height - (_cmsize_.Width + 3 * _cmsize_.Height)) / 2 + _cmsize_.Width + _cmsize_.Height);
+            _cmstrfmt_.Dispose();
+            _cmbrush_.Dispose();
+            _cmgrfx_.Dispose();
         }
 
         private void cmstartform1_Load(object sender, System.EventArgs e)
