@@ -950,56 +950,54 @@ namespace cardmaker2012
             {
                 if (cmbackgroundchkbx.Checked == true && cmimage != null)
                 {
-                    // Despite their names, _cmh_ holds the tile's width and _cmw_ its height.
-                    _cmh_ = cmimage.Width;
-                    _cmw_ = cmimage.Height;
+                    _cmw_ = cmimage.Width;
+                    _cmh_ = cmimage.Height;
                     // A picture larger than the window is scaled down, keeping its proportions, so
                     // it fits one side and then the other. Example: 1600x1200 on a 400x900 window
                     // gives 400x300. A smaller picture is tiled at its own size.
                     if (cmimage.Width > cmdraftviewform.Width && cmimage.Height > cmdraftviewform.Height)
                     {
-                        _cmh_ = cmdraftviewform.Width;
-                        _cmw_ = cmimage.Height *
+                        _cmw_ = cmdraftviewform.Width;
+                        _cmh_ = cmimage.Height *
                                          cmdraftviewform.Width / cmimage.Width;
-                        if (_cmw_ > cmdraftviewform.Height)
+                        if (_cmh_ > cmdraftviewform.Height)
                         {
-                            _cmw_ = cmdraftviewform.Height;
-                            _cmh_ = cmimage.Width *
+                            _cmh_ = cmdraftviewform.Height;
+                            _cmw_ = cmimage.Width *
                                              cmdraftviewform.Height / cmimage.Height;
                         }
                     }
                     else if (cmimage.Width > cmdraftviewform.Width &&
                              cmimage.Height <= cmdraftviewform.Height)
                     {
-                        _cmh_ = cmdraftviewform.Width;
+                        _cmw_ = cmdraftviewform.Width;
 
-                        _cmw_ = cmimage.Height *
+                        _cmh_ = cmimage.Height *
                                          cmdraftviewform.Width / cmimage.Width;
                     }
                     else if (cmimage.Height > cmdraftviewform.Height &&
                              cmimage.Width <= cmdraftviewform.Width)
                     {
-                        _cmw_ = cmdraftviewform.Height;
-                        _cmh_ = cmimage.Width *
+                        _cmh_ = cmdraftviewform.Height;
+                        _cmw_ = cmimage.Width *
                                          cmdraftviewform.Height / cmimage.Height;
                     }
 
-                    // Likewise, _cmx_ walks down the rows and _cmy_ walks across the columns. A
-                    // zero-sized picture would give a zero step here, and these loops would then
-                    // never end.
-                    _cmx_ = (float)0.0;
-                    while (_cmx_ < cmdraftviewform.Height)
+                    // _cmy_ walks down the rows and _cmx_ across the columns. A zero-sized picture
+                    // would give a zero step here, and these loops would then never end.
+                    _cmy_ = (float)0.0;
+                    while (_cmy_ < cmdraftviewform.Height)
                     {
-                        _cmy_ = (float)0.0;
-                        while (_cmy_ < cmdraftviewform.Width)
+                        _cmx_ = (float)0.0;
+                        while (_cmx_ < cmdraftviewform.Width)
                         {
                             _cmgrfx_.DrawImage(cmimage,
-                                                      new System.Drawing.Rectangle((int)_cmy_, (int)_cmx_, (int)_cmh_, (int)_cmw_),
+                                                      new System.Drawing.Rectangle((int)_cmx_, (int)_cmy_, (int)_cmw_, (int)_cmh_),
                                                       0, 0, cmimage.Width, cmimage.Height,
                                                       System.Drawing.GraphicsUnit.Pixel, _cmimgAttrbs_);
-                            _cmy_ += (int)_cmh_;
+                            _cmx_ += (int)_cmw_;
                         }
-                        _cmx_ += (int)_cmw_;
+                        _cmy_ += (int)_cmh_;
                     }
                 }
             }
