@@ -102,8 +102,8 @@ namespace cardmaker2012
             System.Drawing.Rectangle resolution;
 
             resolution = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea;
-            ht = (int)resolution.Height - 4;
-            wd = (int)System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width - 4;
+            ht = resolution.Height - 4;
+            wd = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width - 4;
 
             this.Icon = cardmaker2012.Properties.Resources.cardmaker2012;
 
@@ -929,11 +929,11 @@ namespace cardmaker2012
             // Every diagonal entry, alpha and the final translation entry included, is set to
             // percentage/100, so colour and opacity both drop together. Example: 20 gives 0.2, a
             // picture at one fifth of its strength.
-            _cmcolormtrx_.Matrix00 = (float) (float) cmimagepctnupdwn.Value / 100;
-            _cmcolormtrx_.Matrix11 = (float) (float) cmimagepctnupdwn.Value / 100;
-            _cmcolormtrx_.Matrix22 = (float) (float) cmimagepctnupdwn.Value / 100;
-            _cmcolormtrx_.Matrix33 = (float) (float) cmimagepctnupdwn.Value / 100;
-            _cmcolormtrx_.Matrix44 = (float) (float) cmimagepctnupdwn.Value / 100;
+            _cmcolormtrx_.Matrix00 = (float)cmimagepctnupdwn.Value / 100;
+            _cmcolormtrx_.Matrix11 = (float)cmimagepctnupdwn.Value / 100;
+            _cmcolormtrx_.Matrix22 = (float)cmimagepctnupdwn.Value / 100;
+            _cmcolormtrx_.Matrix33 = (float)cmimagepctnupdwn.Value / 100;
+            _cmcolormtrx_.Matrix44 = (float)cmimagepctnupdwn.Value / 100;
 
             _cmimgAttrbs_.SetColorMatrix(_cmcolormtrx_, System.Drawing.Imaging.ColorMatrixFlag.Default, System.Drawing.Imaging.ColorAdjustType.Bitmap);
 
@@ -1355,7 +1355,7 @@ namespace cardmaker2012
                     _cmstrngfrmt_.Alignment = System.Drawing.StringAlignment.Far;
                 }
 
-                _cmdrwrect1_ = new System.Drawing.RectangleF((float)_cmx_, (float)(cmdraftviewform.Top + 40), (float)((cmdraftviewform.Width - 101) / 3), (float)((cmdraftviewform.Height - 80) * 14 / 100));
+                _cmdrwrect1_ = new System.Drawing.RectangleF(_cmx_, cmdraftviewform.Top + 40, (cmdraftviewform.Width - 101) / 3, (cmdraftviewform.Height - 80) * 14 / 100);
                 if (cmaddmulticolorchkbx.Checked == false)
                 {
                     _cmgrfx_.DrawString(this.cmaddresstxtbx.Text, _cmfont_, _cmclrbrush_, _cmdrwrect1_, _cmstrngfrmt_);
@@ -1374,7 +1374,7 @@ namespace cardmaker2012
                             // The guard against empty text comes first, so Substring never reads
                             // past the end of the string.
                             _cmstr_ = this.cmaddresstxtbx.Text.Substring(_cmindx_, 1);
-                            _cmch_ = (char)_cmstr_[0];
+                            _cmch_ = _cmstr_[0];
                             if (char.IsControl(_cmch_) == true)
                             {
                                 _cmstr_ = " ";
@@ -1386,15 +1386,15 @@ namespace cardmaker2012
                             _cmclrbrush_.Color = System.Drawing.Color.FromArgb(_cmrndm_.Next(200, 255), _cmrndm_.Next(255), _cmrndm_.Next(255), _cmrndm_.Next(255));
                             _cmstrsize_ = _cmgrfx_.MeasureString(_cmstr_, _cmfont_);
                             _cmheight_ = System.Math.Max(_cmheight_, _cmstrsize_.Height);
-                            _cmdrwrect2_ = new System.Drawing.RectangleF((float)_cmx_ + _cmw_, (float)cmdraftviewform.Top + 40 + _cmh_, (float)_cmstrsize_.Width, (float)_cmstrsize_.Height);
+                            _cmdrwrect2_ = new System.Drawing.RectangleF(_cmx_ + _cmw_, cmdraftviewform.Top + 40 + _cmh_, _cmstrsize_.Width, _cmstrsize_.Height);
                             _cmgrfx_.DrawString(_cmstr_, _cmfont_, _cmclrbrush_, _cmdrwrect2_, _cmstrngfrmt_);
                             if (_cmstr_.Trim().Length == 0)
                             {
-                                _cmw_ += (float)_cmstrsize_.Width;
+                                _cmw_ += _cmstrsize_.Width;
                             }
                             else
                             {
-                                _cmw_ += (float)_cmstrsize_.Width * 2 / 3;
+                                _cmw_ += _cmstrsize_.Width * 2 / 3;
                             }
                             // A newline pushes the width past the limit, so the inner loop ends
                             // and the next character starts on a new row.
@@ -1404,7 +1404,7 @@ namespace cardmaker2012
                             if (_cmindx_ >= this.cmaddresstxtbx.Text.Length) { break; }
                         }
                         if (_cmindx_ >= this.cmaddresstxtbx.Text.Length) { break; }
-                        _cmh_ += (float)_cmheight_;
+                        _cmh_ += _cmheight_;
                     }
                 }
 
@@ -1437,7 +1437,7 @@ namespace cardmaker2012
                     _cmstrngfrmt_.Alignment = System.Drawing.StringAlignment.Far;
                 }
 
-                _cmdrwrect1_ = new System.Drawing.RectangleF((float)_cmx_, (float)((cmdraftviewform.Height - 80) * 14 / 100 + 40), (float)((cmdraftviewform.Width - 101) / 3), (float)((cmdraftviewform.Height - 80) * 14 / 100));
+                _cmdrwrect1_ = new System.Drawing.RectangleF(_cmx_, (cmdraftviewform.Height - 80) * 14 / 100 + 40, (cmdraftviewform.Width - 101) / 3, (cmdraftviewform.Height - 80) * 14 / 100);
 
                 if (cmtomulticolorchkbx.Checked == false)
                 {
@@ -1455,7 +1455,7 @@ namespace cardmaker2012
                         {
                             if (this.cmtowhotxtbx.Text.Length == 0) { break; }
                             _cmstr_ = this.cmtowhotxtbx.Text.Substring(_cmindx_, 1);
-                            _cmch_ = (char)_cmstr_[0];
+                            _cmch_ = _cmstr_[0];
                             if (char.IsControl(_cmch_) == true)
                             {
                                 _cmstr_ = " ";
@@ -1467,15 +1467,15 @@ namespace cardmaker2012
                             _cmclrbrush_.Color = System.Drawing.Color.FromArgb(_cmrndm_.Next(200, 255), _cmrndm_.Next(255), _cmrndm_.Next(255), _cmrndm_.Next(255));
                             _cmstrsize_ = _cmgrfx_.MeasureString(_cmstr_, _cmfont_);
                             _cmheight_ = System.Math.Max(_cmheight_, _cmstrsize_.Height);
-                            _cmdrwrect2_ = new System.Drawing.RectangleF((float)_cmx_ + _cmw_, (float)((cmdraftviewform.Height - 80) * 14 / 100 + 40 + _cmh_), (float)_cmstrsize_.Width, (float)_cmstrsize_.Height);
+                            _cmdrwrect2_ = new System.Drawing.RectangleF(_cmx_ + _cmw_, (cmdraftviewform.Height - 80) * 14 / 100 + 40 + _cmh_, _cmstrsize_.Width, _cmstrsize_.Height);
                             _cmgrfx_.DrawString(_cmstr_, _cmfont_, _cmclrbrush_, _cmdrwrect2_, _cmstrngfrmt_);
                             if (_cmstr_.Trim().Length == 0)
                             {
-                                _cmw_ += (float)_cmstrsize_.Width;
+                                _cmw_ += _cmstrsize_.Width;
                             }
                             else
                             {
-                                _cmw_ += (float)_cmstrsize_.Width * 2 / 3;
+                                _cmw_ += _cmstrsize_.Width * 2 / 3;
                             }
                             if (_cmch_ == '\n')
                                 _cmw_ = _cmdrwrect1_.Width + 100;
@@ -1483,7 +1483,7 @@ namespace cardmaker2012
                             if (_cmindx_ >= this.cmtowhotxtbx.Text.Length) { break; }
                         }
                         if (_cmindx_ >= this.cmtowhotxtbx.Text.Length) { break; }
-                        _cmh_ += (float)_cmheight_;
+                        _cmh_ += _cmheight_;
                     }
                 }
 
@@ -1508,7 +1508,7 @@ namespace cardmaker2012
                     _cmstrngfrmt_.Alignment = System.Drawing.StringAlignment.Far;
                 }
 
-                _cmdrwrect1_ = new System.Drawing.RectangleF((float)_cmx_, (float)((cmdraftviewform.Height - 80) * 28 / 100 + 40), (float)(cmdraftviewform.Width - 105), (float)((cmdraftviewform.Height - 80) * 45 / 100));
+                _cmdrwrect1_ = new System.Drawing.RectangleF(_cmx_, (cmdraftviewform.Height - 80) * 28 / 100 + 40, cmdraftviewform.Width - 105, (cmdraftviewform.Height - 80) * 45 / 100);
                 if (cmbodymulticolorchkbx.Checked == false)
                 {
                     _cmgrfx_.DrawString(this.cmbodytxtbx.Text, _cmfont_, _cmclrbrush_, _cmdrwrect1_, _cmstrngfrmt_);
@@ -1525,7 +1525,7 @@ namespace cardmaker2012
                         {
                             if (this.cmbodytxtbx.Text.Length == 0) { break; }
                             _cmstr_ = this.cmbodytxtbx.Text.Substring(_cmindx_, 1);
-                            _cmch_ = (char)_cmstr_[0];
+                            _cmch_ = _cmstr_[0];
                             if (char.IsControl(_cmch_) == true)
                             {
                                 _cmstr_ = " ";
@@ -1541,19 +1541,19 @@ namespace cardmaker2012
                             _cmstrsize_ = _cmgrfx_.MeasureString(_cmstr_, _cmfont_);
                             _cmheight_ = System.Math.Max(_cmheight_, _cmstrsize_.Height);
                             _cmdrwrect2_ =
-                                new System.Drawing.RectangleF((float)_cmx_ + _cmw_,
-                                                              (float)((cmdraftviewform.Height - 80) * 28 / 100 +
-                                                                     40 + _cmh_), (float)_cmstrsize_.Width,
-                                                              (float)_cmstrsize_.Height);
+                                new System.Drawing.RectangleF(_cmx_ + _cmw_,
+                                                              (cmdraftviewform.Height - 80) * 28 / 100 +
+                                                                     40 + _cmh_, _cmstrsize_.Width,
+                                                              _cmstrsize_.Height);
                             _cmgrfx_.DrawString(_cmstr_, _cmfont_,
                                                        _cmclrbrush_, _cmdrwrect2_, _cmstrngfrmt_);
                             if (_cmstr_.Trim().Length == 0)
                             {
-                                _cmw_ += (float)_cmstrsize_.Width;
+                                _cmw_ += _cmstrsize_.Width;
                             }
                             else
                             {
-                                _cmw_ += (float)_cmstrsize_.Width * 2 / 3;
+                                _cmw_ += _cmstrsize_.Width * 2 / 3;
                             }
                             if (_cmch_ == '\n')
                                 _cmw_ = _cmdrwrect1_.Width + 100;
@@ -1564,7 +1564,7 @@ namespace cardmaker2012
                             }
                         }
                         if (_cmindx_ >= this.cmbodytxtbx.Text.Length) { break; }
-                        _cmh_ += (float)_cmheight_;
+                        _cmh_ += _cmheight_;
                     }
                 }
 
@@ -1597,7 +1597,7 @@ namespace cardmaker2012
                     _cmstrngfrmt_.Alignment = System.Drawing.StringAlignment.Far;
                 }
 
-                _cmdrwrect1_ = new System.Drawing.RectangleF((float)_cmx_, (float)((cmdraftviewform.Height - 80) * 73 / 100 + 40), (float)((cmdraftviewform.Width - 101) / 3), (float)((cmdraftviewform.Height - 80) * 14 / 100));
+                _cmdrwrect1_ = new System.Drawing.RectangleF(_cmx_, (cmdraftviewform.Height - 80) * 73 / 100 + 40, (cmdraftviewform.Width - 101) / 3, (cmdraftviewform.Height - 80) * 14 / 100);
 
 
                 if (cmfrommulticolorchkbx.Checked == false)
@@ -1616,7 +1616,7 @@ namespace cardmaker2012
                         {
                             if (this.cmfromtxtbx.Text.Length == 0) { break; }
                             _cmstr_ = this.cmfromtxtbx.Text.Substring(_cmindx_, 1);
-                            _cmch_ = (char)_cmstr_[0];
+                            _cmch_ = _cmstr_[0];
                             if (char.IsControl(_cmch_) == true)
                             {
                                 _cmstr_ = " ";
@@ -1628,15 +1628,15 @@ namespace cardmaker2012
                             _cmclrbrush_.Color = System.Drawing.Color.FromArgb(_cmrndm_.Next(200, 255), _cmrndm_.Next(255), _cmrndm_.Next(255), _cmrndm_.Next(255));
                             _cmstrsize_ = _cmgrfx_.MeasureString(_cmstr_, _cmfont_);
                             _cmheight_ = System.Math.Max(_cmheight_, _cmstrsize_.Height);
-                            _cmdrwrect2_ = new System.Drawing.RectangleF((float)_cmx_ + _cmw_, (float)((cmdraftviewform.Height - 80) * 73 / 100 + 40 + _cmh_), (float)_cmstrsize_.Width, (float)_cmstrsize_.Height);
+                            _cmdrwrect2_ = new System.Drawing.RectangleF(_cmx_ + _cmw_, (cmdraftviewform.Height - 80) * 73 / 100 + 40 + _cmh_, _cmstrsize_.Width, _cmstrsize_.Height);
                             _cmgrfx_.DrawString(_cmstr_, _cmfont_, _cmclrbrush_, _cmdrwrect2_, _cmstrngfrmt_);
                             if (_cmstr_.Trim().Length == 0)
                             {
-                                _cmw_ += (float)_cmstrsize_.Width;
+                                _cmw_ += _cmstrsize_.Width;
                             }
                             else
                             {
-                                _cmw_ += (float)_cmstrsize_.Width * 2 / 3;
+                                _cmw_ += _cmstrsize_.Width * 2 / 3;
                             }
                             if (_cmch_ == '\n')
                                 _cmw_ = _cmdrwrect1_.Width + 100;
@@ -1654,7 +1654,7 @@ namespace cardmaker2012
                 _cmfont_ = this.Font;
                 _cmgrfx_.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
                 _cmgrfx_.DrawString("Designed using CardMaker2012, a Uganda developed product of www.mineza.com",
-                                           _cmfont_, _cmclrbrush_, (float)(cmdraftviewform.Width - 61), (float)((cmdraftviewform.Height - 80) * 50 / 100),
+                                           _cmfont_, _cmclrbrush_, cmdraftviewform.Width - 61, (cmdraftviewform.Height - 80) * 50 / 100,
                                            _cmstrngfrmt_);
             }
             catch (System.Exception _cmexc_)
@@ -1902,7 +1902,7 @@ namespace cardmaker2012
 
                 // The address block is one third of the usable width wide and 14% of (height - 80)
                 // tall. Example: a 692 x 880 window gives 200 x 112.
-                _cmdrwrect1_ = new System.Drawing.RectangleF((float)_cmx_, (float)40, (float)((cmdraftviewform.Width - 92) / 3), (float)((cmdraftviewform.Height - 80) * 14 / 100));
+                _cmdrwrect1_ = new System.Drawing.RectangleF(_cmx_, 40, (cmdraftviewform.Width - 92) / 3, (cmdraftviewform.Height - 80) * 14 / 100);
                 if (cmaddmulticolorchkbx.Checked == false)
                 {
                     _cmgrfx_.DrawString(this.cmaddresstxtbx.Text, _cmfont_, _cmclrbrush_, _cmdrwrect1_, _cmstrngfrmt_);
@@ -1919,7 +1919,7 @@ namespace cardmaker2012
                     for (_cmlinenum_ = 0; _cmlinenum_ < this.cmaddresstxtbx.Lines.Length; _cmlinenum_++)
                     {
                         _cmw_ = (float)0.0;
-                        _cmneedle_ = (string)this.cmaddresstxtbx.Lines[_cmlinenum_];
+                        _cmneedle_ = this.cmaddresstxtbx.Lines[_cmlinenum_];
                         // lines transfer
 
                         _cmdrwrect2_ = _cmdrwrect1_;
@@ -1989,7 +1989,7 @@ namespace cardmaker2012
 
                                 _cmstr_full_ = _cmstr_.Substring(_cmindx_, 1);
 
-                                _cmch_ = (char)_cmstr_full_[0];
+                                _cmch_ = _cmstr_full_[0];
                                 if (_cmstr_full_.Trim().Length != 0)
                                 {
                                     _cmstr_full_ = _cmstr_full_.Trim();
@@ -2005,17 +2005,17 @@ namespace cardmaker2012
                                     System.Math.Max(_cmheight_, _cmstrsize_.Height);
                                 _cmdrwrect0_ =
                                     new System.Drawing.RectangleF(
-                                        (float)_cmx_ + _cmw_,
-                                        (float)40 + _cmh_,
-                                        (float)_cmstrsize_.Width,
-                                        (float)_cmstrsize_.Height);
+                                        _cmx_ + _cmw_,
+                                        40 + _cmh_,
+                                        _cmstrsize_.Width,
+                                        _cmstrsize_.Height);
                                 if (_cmstr_full_.Trim().Length == 0)
                                 {
-                                    _cmw_ += (float)_cmstrsize_.Width;
+                                    _cmw_ += _cmstrsize_.Width;
                                 }
                                 else
                                 {
-                                    _cmw_ += (float)_cmstrsize_.Width * 2 / 3;
+                                    _cmw_ += _cmstrsize_.Width * 2 / 3;
                                 }
                                 // When the hand-made widths overflow the block before GDI+'s count
                                 // does, the line is cut after this character and the rest goes
@@ -2053,7 +2053,7 @@ namespace cardmaker2012
                             // the block.
                             if (_cmlinelen_ < 1) { _cmlinelen_ = 0; }
 
-                            _cmw_ = (float) _cmlinelen_;
+                            _cmw_ = _cmlinelen_;
                             // Second pass, which draws the line one character at a time from the
                             // aligned offset, using the same advance rule as the first pass so the
                             // widths match.
@@ -2065,7 +2065,7 @@ namespace cardmaker2012
                                 }
 
                                 _cmstr_full_ = _cmstr_.Substring(_cmindx_, 1);
-                                _cmch_ = (char)_cmstr_full_[0];
+                                _cmch_ = _cmstr_full_[0];
                                 if (_cmstr_full_.Trim().Length != 0)
                                 {
                                     _cmstr_full_ = _cmstr_full_.Trim();
@@ -2075,16 +2075,16 @@ namespace cardmaker2012
                                 _cmstrsize_ = _cmgrfx_.MeasureString(_cmstr_full_, _cmfont_);
                                 _cmheight_ = System.Math.Max(_cmheight_, _cmstrsize_.Height);
                                 _cmdrwrect0_ = new System.Drawing.RectangleF
-                                    ((float)_cmx_ + _cmw_ , (float)40 + _cmh_,
-                                        (float)_cmstrsize_.Width, (float)_cmstrsize_.Height);
+                                    (_cmx_ + _cmw_ , 40 + _cmh_,
+                                        _cmstrsize_.Width, _cmstrsize_.Height);
                                 _cmgrfx_.DrawString(_cmstr_full_, _cmfont_, _cmclrbrush_, _cmdrwrect0_, _cmstrngfrmt_);
                                 if (_cmstr_full_.Trim().Length == 0)
                                 {
-                                    _cmw_ += (float)_cmstrsize_.Width;
+                                    _cmw_ += _cmstrsize_.Width;
                                 }
                                 else
                                 {
-                                    _cmw_ += (float)_cmstrsize_.Width * 2 / 3;
+                                    _cmw_ += _cmstrsize_.Width * 2 / 3;
                                 }
 
                             }  // characters in single lines
@@ -2094,7 +2094,7 @@ namespace cardmaker2012
                             // _cmheight_ is the tallest character measured so far in this call and
                             // is never reset, so after one large font every later block and line
                             // steps down by that height.
-                            _cmh_ += (float)_cmheight_;
+                            _cmh_ += _cmheight_;
 
 
                             if (_cmh_ > _cmdrwrect1_.Height) { break; }
@@ -2140,7 +2140,7 @@ namespace cardmaker2012
 
                 // The recipient block starts 15% of the way down (height - 80), just under the 14%
                 // address block.
-                _cmdrwrect1_ = new System.Drawing.RectangleF((float)_cmx_, (float)((cmdraftviewform.Height - 80) * 15 / 100 + 40), (float)((cmdraftviewform.Width - 92) / 3), (float)((cmdraftviewform.Height - 80) * 14 / 100));
+                _cmdrwrect1_ = new System.Drawing.RectangleF(_cmx_, (cmdraftviewform.Height - 80) * 15 / 100 + 40, (cmdraftviewform.Width - 92) / 3, (cmdraftviewform.Height - 80) * 14 / 100);
 
                 if (cmtomulticolorchkbx.Checked == false)
                 {
@@ -2154,7 +2154,7 @@ namespace cardmaker2012
                     for (_cmlinenum_ = 0; _cmlinenum_ < this.cmtowhotxtbx.Lines.Length; _cmlinenum_++)
                     {
                         _cmw_ = (float)0.0;
-                        _cmneedle_ = (string)this.cmtowhotxtbx.Lines[_cmlinenum_];
+                        _cmneedle_ = this.cmtowhotxtbx.Lines[_cmlinenum_];
                         // lines transfer
 
                         _cmdrwrect2_ = _cmdrwrect1_;
@@ -2209,7 +2209,7 @@ namespace cardmaker2012
 
                                 _cmstr_full_ = _cmstr_.Substring(_cmindx_, 1);
 
-                                _cmch_ = (char)_cmstr_full_[0];
+                                _cmch_ = _cmstr_full_[0];
                                 if (_cmstr_full_.Trim().Length != 0)
                                 {
                                     _cmstr_full_ = _cmstr_full_.Trim();
@@ -2225,16 +2225,16 @@ namespace cardmaker2012
                                     System.Math.Max(_cmheight_, _cmstrsize_.Height);
                                 _cmdrwrect0_ =
                                     new System.Drawing.RectangleF(
-                                        (float)_cmx_ + _cmw_,
-                                        (float)((cmdraftviewform.Height - 80) * 15 / 100 + 40 + _cmh_), (float)_cmstrsize_.Width,
-                                        (float)_cmstrsize_.Height);
+                                        _cmx_ + _cmw_,
+                                        (cmdraftviewform.Height - 80) * 15 / 100 + 40 + _cmh_, _cmstrsize_.Width,
+                                        _cmstrsize_.Height);
                                 if (_cmstr_full_.Trim().Length == 0)
                                 {
-                                    _cmw_ += (float)_cmstrsize_.Width;
+                                    _cmw_ += _cmstrsize_.Width;
                                 }
                                 else
                                 {
-                                    _cmw_ += (float)_cmstrsize_.Width * 2 / 3;
+                                    _cmw_ += _cmstrsize_.Width * 2 / 3;
                                 }
                                 if (_cmw_ > _cmdrwrect1_.Width)
                                 {
@@ -2260,7 +2260,7 @@ namespace cardmaker2012
                             { _cmlinelen_ = ((int)_cmdrwrect1_.Width - _cmlinelen_) / 2; }
                             if (_cmlinelen_ < 1) { _cmlinelen_ = 0; }
 
-                            _cmw_ = (float) _cmlinelen_;
+                            _cmw_ = _cmlinelen_;
                             for (_cmindx_ = 0; _cmindx_ < _cmstr_.Length; _cmindx_++)
                             {
                                 if (_cmstr_.Substring(_cmindx_).Length == 0)
@@ -2269,7 +2269,7 @@ namespace cardmaker2012
                                 }
 
                                 _cmstr_full_ = _cmstr_.Substring(_cmindx_, 1);
-                                _cmch_ = (char)_cmstr_full_[0];
+                                _cmch_ = _cmstr_full_[0];
                                 if (_cmstr_full_.Trim().Length != 0)
                                 {
                                     _cmstr_full_ = _cmstr_full_.Trim();
@@ -2279,23 +2279,23 @@ namespace cardmaker2012
                                 _cmstrsize_ = _cmgrfx_.MeasureString(_cmstr_full_, _cmfont_);
                                 _cmheight_ = System.Math.Max(_cmheight_, _cmstrsize_.Height);
                                 _cmdrwrect0_ = new System.Drawing.RectangleF
-                                    ((float)_cmx_ + _cmw_ , (float)((cmdraftviewform.Height - 80) * 15 / 100 + 40 + _cmh_),
-                                        (float)_cmstrsize_.Width, (float)_cmstrsize_.Height);
+                                    (_cmx_ + _cmw_ , (cmdraftviewform.Height - 80) * 15 / 100 + 40 + _cmh_,
+                                        _cmstrsize_.Width, _cmstrsize_.Height);
                                 _cmgrfx_.DrawString(_cmstr_full_, _cmfont_, _cmclrbrush_, _cmdrwrect0_, _cmstrngfrmt_);
                                 if (_cmstr_full_.Trim().Length == 0)
                                 {
-                                    _cmw_ += (float)_cmstrsize_.Width;
+                                    _cmw_ += _cmstrsize_.Width;
                                 }
                                 else
                                 {
-                                    _cmw_ += (float)_cmstrsize_.Width * 2 / 3;
+                                    _cmw_ += _cmstrsize_.Width * 2 / 3;
                                 }
 
                             }  // characters in single lines
 
                             _cmlineindex_++;
 
-                            _cmh_ += (float)_cmheight_;
+                            _cmh_ += _cmheight_;
 
 
                             if (_cmh_ > _cmdrwrect1_.Height) { break; }
@@ -2329,7 +2329,7 @@ namespace cardmaker2012
 
                 // The body uses the full usable width, width - 110, which is why it has no
                 // location combo box. It starts at 30% and is 45% of (height - 80) tall.
-                _cmdrwrect1_ = new System.Drawing.RectangleF((float)_cmx_, (float)((cmdraftviewform.Height - 80) * 30 / 100 + 40), (float)(cmdraftviewform.Width - 110), (float)((cmdraftviewform.Height - 80) * 45 / 100));
+                _cmdrwrect1_ = new System.Drawing.RectangleF(_cmx_, (cmdraftviewform.Height - 80) * 30 / 100 + 40, cmdraftviewform.Width - 110, (cmdraftviewform.Height - 80) * 45 / 100);
                 if (cmbodymulticolorchkbx.Checked == false)
                 {
                     _cmgrfx_.DrawString(this.cmbodytxtbx.Text, _cmfont_, _cmclrbrush_, _cmdrwrect1_, _cmstrngfrmt_);
@@ -2342,7 +2342,7 @@ namespace cardmaker2012
                     for (_cmlinenum_ = 0; _cmlinenum_ < this.cmbodytxtbx.Lines.Length; _cmlinenum_++)
                     {
                         _cmw_ = (float)0.0;
-                        _cmneedle_ = (string)this.cmbodytxtbx.Lines[_cmlinenum_];
+                        _cmneedle_ = this.cmbodytxtbx.Lines[_cmlinenum_];
                         // lines transfer
 
                         _cmdrwrect2_ = _cmdrwrect1_;
@@ -2397,7 +2397,7 @@ namespace cardmaker2012
 
                                 _cmstr_full_ = _cmstr_.Substring(_cmindx_, 1);
 
-                                _cmch_ = (char)_cmstr_full_[0];
+                                _cmch_ = _cmstr_full_[0];
                                 if (_cmstr_full_.Trim().Length != 0)
                                 {
                                     _cmstr_full_ = _cmstr_full_.Trim();
@@ -2413,16 +2413,16 @@ namespace cardmaker2012
                                     System.Math.Max(_cmheight_, _cmstrsize_.Height);
                                 _cmdrwrect0_ =
                                     new System.Drawing.RectangleF(
-                                        (float)_cmx_ + _cmw_,
-                                        (float)((cmdraftviewform.Height - 80) * 30 / 100 + 40 + _cmh_), (float)_cmstrsize_.Width,
-                                        (float)_cmstrsize_.Height);
+                                        _cmx_ + _cmw_,
+                                        (cmdraftviewform.Height - 80) * 30 / 100 + 40 + _cmh_, _cmstrsize_.Width,
+                                        _cmstrsize_.Height);
                                 if (_cmstr_full_.Trim().Length == 0)
                                 {
-                                    _cmw_ += (float)_cmstrsize_.Width;
+                                    _cmw_ += _cmstrsize_.Width;
                                 }
                                 else
                                 {
-                                    _cmw_ += (float)_cmstrsize_.Width * 2 / 3;
+                                    _cmw_ += _cmstrsize_.Width * 2 / 3;
                                 }
                                 if (_cmw_ > _cmdrwrect1_.Width)
                                 {
@@ -2448,7 +2448,7 @@ namespace cardmaker2012
                             { _cmlinelen_ = ((int)_cmdrwrect1_.Width - _cmlinelen_) / 2; }
                             if (_cmlinelen_ < 1) { _cmlinelen_ = 0; }
 
-                            _cmw_ = (float) _cmlinelen_;
+                            _cmw_ = _cmlinelen_;
                             for (_cmindx_ = 0; _cmindx_ < _cmstr_.Length; _cmindx_++)
                             {
                                 if (_cmstr_.Substring(_cmindx_).Length == 0)
@@ -2457,7 +2457,7 @@ namespace cardmaker2012
                                 }
 
                                 _cmstr_full_ = _cmstr_.Substring(_cmindx_, 1);
-                                _cmch_ = (char)_cmstr_full_[0];
+                                _cmch_ = _cmstr_full_[0];
                                 if (_cmstr_full_.Trim().Length != 0)
                                 {
                                     _cmstr_full_ = _cmstr_full_.Trim();
@@ -2467,23 +2467,23 @@ namespace cardmaker2012
                                 _cmstrsize_ = _cmgrfx_.MeasureString(_cmstr_full_, _cmfont_);
                                 _cmheight_ = System.Math.Max(_cmheight_, _cmstrsize_.Height);
                                 _cmdrwrect0_ = new System.Drawing.RectangleF
-                                    ((float)_cmx_ + _cmw_ , (float)((cmdraftviewform.Height - 80) * 30 / 100 + 40 + _cmh_),
-                                        (float)_cmstrsize_.Width, (float)_cmstrsize_.Height);
+                                    (_cmx_ + _cmw_ , (cmdraftviewform.Height - 80) * 30 / 100 + 40 + _cmh_,
+                                        _cmstrsize_.Width, _cmstrsize_.Height);
                                 _cmgrfx_.DrawString(_cmstr_full_, _cmfont_, _cmclrbrush_, _cmdrwrect0_, _cmstrngfrmt_);
                                 if (_cmstr_full_.Trim().Length == 0)
                                 {
-                                    _cmw_ += (float)_cmstrsize_.Width;
+                                    _cmw_ += _cmstrsize_.Width;
                                 }
                                 else
                                 {
-                                    _cmw_ += (float)_cmstrsize_.Width * 2 / 3;
+                                    _cmw_ += _cmstrsize_.Width * 2 / 3;
                                 }
 
                             }  // characters in single lines
 
                             _cmlineindex_++;
 
-                            _cmh_ += (float)_cmheight_;
+                            _cmh_ += _cmheight_;
 
 
                             if (_cmh_ > _cmdrwrect1_.Height) { break; }
@@ -2527,7 +2527,7 @@ namespace cardmaker2012
 
                 // The sender block starts at 76% of (height - 80). Like address and recipient, it
                 // is a third of the width wide and 14% tall.
-                _cmdrwrect1_ = new System.Drawing.RectangleF((float)_cmx_, (float)((cmdraftviewform.Height - 80) * 76 / 100 + 40), (float)((cmdraftviewform.Width - 92) / 3), (float)((cmdraftviewform.Height - 80) * 14 / 100));
+                _cmdrwrect1_ = new System.Drawing.RectangleF(_cmx_, (cmdraftviewform.Height - 80) * 76 / 100 + 40, (cmdraftviewform.Width - 92) / 3, (cmdraftviewform.Height - 80) * 14 / 100);
 
 
                 if (cmfrommulticolorchkbx.Checked == false)
@@ -2542,7 +2542,7 @@ namespace cardmaker2012
                     for (_cmlinenum_ = 0; _cmlinenum_ < this.cmfromtxtbx.Lines.Length; _cmlinenum_++)
                     {
                         _cmw_ = (float)0.0;
-                        _cmneedle_ = (string)this.cmfromtxtbx.Lines[_cmlinenum_];
+                        _cmneedle_ = this.cmfromtxtbx.Lines[_cmlinenum_];
                         // lines transfer
 
                         _cmdrwrect2_ = _cmdrwrect1_;
@@ -2597,7 +2597,7 @@ namespace cardmaker2012
 
                                 _cmstr_full_ = _cmstr_.Substring(_cmindx_, 1);
 
-                                _cmch_ = (char)_cmstr_full_[0];
+                                _cmch_ = _cmstr_full_[0];
                                 if (_cmstr_full_.Trim().Length != 0)
                                 {
                                     _cmstr_full_ = _cmstr_full_.Trim();
@@ -2613,17 +2613,17 @@ namespace cardmaker2012
                                     System.Math.Max(_cmheight_, _cmstrsize_.Height);
                                 _cmdrwrect0_ =
                                     new System.Drawing.RectangleF(
-                                        (float)_cmx_ + _cmw_,
-                                        (float)((cmdraftviewform.Height - 80) * 76 /
-                                                   100 + 40 + _cmh_),
-                                        (float)_cmstrsize_.Width, (float)_cmstrsize_.Height);
+                                        _cmx_ + _cmw_,
+                                        (cmdraftviewform.Height - 80) * 76 /
+                                                   100 + 40 + _cmh_,
+                                        _cmstrsize_.Width, _cmstrsize_.Height);
                                 if (_cmstr_full_.Trim().Length == 0)
                                 {
-                                    _cmw_ += (float)_cmstrsize_.Width;
+                                    _cmw_ += _cmstrsize_.Width;
                                 }
                                 else
                                 {
-                                    _cmw_ += (float)_cmstrsize_.Width * 2 / 3;
+                                    _cmw_ += _cmstrsize_.Width * 2 / 3;
                                 }
                                 if (_cmw_ > _cmdrwrect1_.Width)
                                 {
@@ -2649,7 +2649,7 @@ namespace cardmaker2012
                             { _cmlinelen_ = ((int)_cmdrwrect1_.Width - _cmlinelen_) / 2; }
                             if (_cmlinelen_ < 1) { _cmlinelen_ = 0; }
 
-                            _cmw_ = (float) _cmlinelen_;
+                            _cmw_ = _cmlinelen_;
                             for (_cmindx_ = 0; _cmindx_ < _cmstr_.Length; _cmindx_++)
                             {
                                 if (_cmstr_.Substring(_cmindx_).Length == 0)
@@ -2658,7 +2658,7 @@ namespace cardmaker2012
                                 }
 
                                 _cmstr_full_ = _cmstr_.Substring(_cmindx_, 1);
-                                _cmch_ = (char)_cmstr_full_[0];
+                                _cmch_ = _cmstr_full_[0];
                                 if (_cmstr_full_.Trim().Length != 0)
                                 {
                                     _cmstr_full_ = _cmstr_full_.Trim();
@@ -2668,23 +2668,23 @@ namespace cardmaker2012
                                 _cmstrsize_ = _cmgrfx_.MeasureString(_cmstr_full_, _cmfont_);
                                 _cmheight_ = System.Math.Max(_cmheight_, _cmstrsize_.Height);
                                 _cmdrwrect0_ = new System.Drawing.RectangleF
-                                    ((float)_cmx_ + _cmw_ , (float)((cmdraftviewform.Height - 80) * 76 / 100 + 40 + _cmh_),
-                                        (float)_cmstrsize_.Width, (float)_cmstrsize_.Height);
+                                    (_cmx_ + _cmw_ , (cmdraftviewform.Height - 80) * 76 / 100 + 40 + _cmh_,
+                                        _cmstrsize_.Width, _cmstrsize_.Height);
                                 _cmgrfx_.DrawString(_cmstr_full_, _cmfont_, _cmclrbrush_, _cmdrwrect0_, _cmstrngfrmt_);
                                 if (_cmstr_full_.Trim().Length == 0)
                                 {
-                                    _cmw_ += (float)_cmstrsize_.Width;
+                                    _cmw_ += _cmstrsize_.Width;
                                 }
                                 else
                                 {
-                                    _cmw_ += (float)_cmstrsize_.Width * 2 / 3;
+                                    _cmw_ += _cmstrsize_.Width * 2 / 3;
                                 }
 
                             }  // characters in single lines
 
                             _cmlineindex_++;
 
-                            _cmh_ += (float)_cmheight_;
+                            _cmh_ += _cmheight_;
 
 
                             if (_cmh_ > _cmdrwrect1_.Height) { break; }
@@ -2704,7 +2704,7 @@ namespace cardmaker2012
                 _cmfont_ = this.Font;
                 _cmgrfx_.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                 _cmgrfx_.DrawString("Designed using CardMaker2012, a Uganda-developed product of www.mineza.com",
-                                           _cmfont_, _cmclrbrush_, (float)(cmdraftviewform.Width - 61), (float)((cmdraftviewform.Height - 80) * 50 / 100),
+                                           _cmfont_, _cmclrbrush_, cmdraftviewform.Width - 61, (cmdraftviewform.Height - 80) * 50 / 100,
                                            _cmstrngfrmt_);
             }
             catch (System.Exception _cmexc_)
@@ -2981,15 +2981,15 @@ namespace cardmaker2012
             // OriginAtMargins makes the margins the drawing origin. Each margin is half of the
             // space left over on the paper, which centres the bitmap. Abs keeps the margins from
             // going negative when the bitmap is larger than the paper.
-            cmprintdocument1.DefaultPageSettings.Margins.Left = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Width) / 2);
-            cmprintdocument1.DefaultPageSettings.Margins.Right = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Width) / 2);
-            cmprintdocument1.DefaultPageSettings.Margins.Top = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Height) / 2);
-            cmprintdocument1.DefaultPageSettings.Margins.Bottom = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Height) / 2);
+            cmprintdocument1.DefaultPageSettings.Margins.Left = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Width) / 2);
+            cmprintdocument1.DefaultPageSettings.Margins.Right = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Width) / 2);
+            cmprintdocument1.DefaultPageSettings.Margins.Top = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Height) / 2);
+            cmprintdocument1.DefaultPageSettings.Margins.Bottom = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Height) / 2);
 
-            cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Left = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Width) / 2);
-            cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Right = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Width) / 2);
-            cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Top = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Height) / 2);
-            cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Bottom = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Height) / 2);
+            cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Left = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Width) / 2);
+            cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Right = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Width) / 2);
+            cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Top = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Height) / 2);
+            cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Bottom = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Height) / 2);
 
             //Center: image, Left 0, 
             if (cmdraftviewform.Width > cmprintdocument1.DefaultPageSettings.PaperSize.Width)
@@ -2997,15 +2997,15 @@ namespace cardmaker2012
                 cmprintdocument1.DefaultPageSettings.Landscape = true;
                 cmprintdocument1.OriginAtMargins = true;
 
-                cmprintdocument1.DefaultPageSettings.Margins.Left = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Width) / 2);
-                cmprintdocument1.DefaultPageSettings.Margins.Right = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Width) / 2);
-                cmprintdocument1.DefaultPageSettings.Margins.Top = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Height) / 2);
-                cmprintdocument1.DefaultPageSettings.Margins.Bottom = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Height) / 2);
+                cmprintdocument1.DefaultPageSettings.Margins.Left = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Width) / 2);
+                cmprintdocument1.DefaultPageSettings.Margins.Right = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Width) / 2);
+                cmprintdocument1.DefaultPageSettings.Margins.Top = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Height) / 2);
+                cmprintdocument1.DefaultPageSettings.Margins.Bottom = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Height) / 2);
 
-                cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Left = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Width) / 2);
-                cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Right = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Width) / 2);
-                cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Top = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Height) / 2);
-                cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Bottom = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Height) / 2);
+                cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Left = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Width) / 2);
+                cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Right = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Width) / 2);
+                cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Top = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Height) / 2);
+                cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Bottom = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Height) / 2);
             }
             else
             {
@@ -3047,15 +3047,15 @@ namespace cardmaker2012
 
             cmprintdocument1.OriginAtMargins = true;
 
-            cmprintdocument1.DefaultPageSettings.Margins.Left = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Width) / 2);
-            cmprintdocument1.DefaultPageSettings.Margins.Right = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Width) / 2);
-            cmprintdocument1.DefaultPageSettings.Margins.Top = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Height) / 2);
-            cmprintdocument1.DefaultPageSettings.Margins.Bottom = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Height) / 2);
+            cmprintdocument1.DefaultPageSettings.Margins.Left = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Width) / 2);
+            cmprintdocument1.DefaultPageSettings.Margins.Right = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Width) / 2);
+            cmprintdocument1.DefaultPageSettings.Margins.Top = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Height) / 2);
+            cmprintdocument1.DefaultPageSettings.Margins.Bottom = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Height) / 2);
 
-            cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Left = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Width) / 2);
-            cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Right = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Width) / 2);
-            cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Top = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Height) / 2);
-            cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Bottom = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Height) / 2);
+            cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Left = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Width) / 2);
+            cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Right = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Width) / 2);
+            cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Top = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Height) / 2);
+            cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Bottom = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Height) / 2);
 
             //Center: image, Left 0, 
             if (cmdraftviewform.Width > cmprintdocument1.DefaultPageSettings.PaperSize.Width)
@@ -3063,15 +3063,15 @@ namespace cardmaker2012
                 cmprintdocument1.DefaultPageSettings.Landscape = true;
                 cmprintdocument1.OriginAtMargins = true;
 
-                cmprintdocument1.DefaultPageSettings.Margins.Left = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Width) / 2);
-                cmprintdocument1.DefaultPageSettings.Margins.Right = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Width) / 2);
-                cmprintdocument1.DefaultPageSettings.Margins.Top = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Height) / 2);
-                cmprintdocument1.DefaultPageSettings.Margins.Bottom = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Height) / 2);
+                cmprintdocument1.DefaultPageSettings.Margins.Left = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Width) / 2);
+                cmprintdocument1.DefaultPageSettings.Margins.Right = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Width) / 2);
+                cmprintdocument1.DefaultPageSettings.Margins.Top = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Height) / 2);
+                cmprintdocument1.DefaultPageSettings.Margins.Bottom = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Height) / 2);
 
-                cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Left = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Width) / 2);
-                cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Right = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Width) / 2);
-                cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Top = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Height) / 2);
-                cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Bottom = (int)System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Height) / 2);
+                cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Left = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Width) / 2);
+                cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Right = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Height - this.cmBitmap.Width) / 2);
+                cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Top = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Height) / 2);
+                cmprintdocument1.DefaultPageSettings.PrinterSettings.DefaultPageSettings.Margins.Bottom = System.Math.Abs((cmprintdocument1.DefaultPageSettings.PaperSize.Width - this.cmBitmap.Height) / 2);
             }
             else
             {
@@ -3481,7 +3481,7 @@ namespace cardmaker2012
             {
                 if (_cmindx_ + _cmsize_.Height < _cmsize_.Width)
                 {
-                    _cmgrfx_.DrawString(_cmstr_, Font, _cmbrush_, (Width - _cmsize_.Width) / 2 + (float)_cmindx_, (Height - _cmsize_.Width - _cmsize_.Height) / 2, _cmstrfmt_);
+                    _cmgrfx_.DrawString(_cmstr_, Font, _cmbrush_, (Width - _cmsize_.Width) / 2 + _cmindx_, (Height - _cmsize_.Width - _cmsize_.Height) / 2, _cmstrfmt_);
                 }
             }
             _cmstrfmt_.FormatFlags = System.Drawing.StringFormatFlags.DirectionRightToLeft;
