@@ -232,7 +232,7 @@ namespace cardmaker2012
             cmtomulticolorlabel.Text = "Multicolor";
             cmtomulticolorlabel.Top = cmtowhotxtbx.Bottom;
             cmtomulticolorlabel.Left = 15 + wd / 100;
-            cmtomulticolorlabel.ForeColor = System.Drawing.Color.Black; ;
+            cmtomulticolorlabel.ForeColor = System.Drawing.Color.Black;
             cmtomulticolorlabel.Parent = cmworkboardform;
 
             // label for body multicolor
@@ -240,7 +240,7 @@ namespace cardmaker2012
             cmbodymulticolorlabel.Text = "Multicolor";
             cmbodymulticolorlabel.Top = cmbodytxtbx.Bottom;
             cmbodymulticolorlabel.Left = 15 + wd / 100;
-            cmbodymulticolorlabel.ForeColor = System.Drawing.Color.Black; ;
+            cmbodymulticolorlabel.ForeColor = System.Drawing.Color.Black;
             cmbodymulticolorlabel.Parent = cmworkboardform;
 
             // label for from multicolor
@@ -248,7 +248,7 @@ namespace cardmaker2012
             cmfrommulticolorlabel.Text = "Multicolor";
             cmfrommulticolorlabel.Top = cmfromtxtbx.Bottom;
             cmfrommulticolorlabel.Left = 15 + wd / 100;
-            cmfrommulticolorlabel.ForeColor = System.Drawing.Color.Black; ;
+            cmfrommulticolorlabel.ForeColor = System.Drawing.Color.Black;
             cmfrommulticolorlabel.Parent = cmworkboardform;
 
             // filenae label
@@ -261,7 +261,7 @@ namespace cardmaker2012
             this.cmfilenamelabel.Parent = this.cmworkboardform;
 
             this.cmfilenametxtbx = new TextBox();
-            this.cmfilenametxtbx.Left = cmfilenamelabel.Right + wd / 100; ;
+            this.cmfilenametxtbx.Left = cmfilenamelabel.Right + wd / 100;
             this.cmfilenametxtbx.Top = this.cmfromtxtbx.Bottom + 3 * ht / 100;
             // A single-line TextBox ignores this height and sizes itself to its font.
             this.cmfilenametxtbx.Height = ht / 100;
@@ -284,7 +284,7 @@ namespace cardmaker2012
             cmfoldernamelabel.Text = "Folder";
             cmfoldernamelabel.Top = cmfilenamelabel.Bottom + (int)(0.1 * ht / 100);
             cmfoldernamelabel.Left = wd / 100;
-            cmfoldernamelabel.ForeColor = System.Drawing.Color.Black; ;
+            cmfoldernamelabel.ForeColor = System.Drawing.Color.Black;
             cmfoldernamelabel.Parent = cmworkboardform;
 
             cmfoldernametxtbx = new TextBox();
@@ -361,7 +361,7 @@ namespace cardmaker2012
             cmtomulticolorchkbx.CheckAlign = ContentAlignment.TopCenter;
             cmtomulticolorchkbx.Top = cmtowhotxtbx.Bottom;
             cmtomulticolorchkbx.Left = wd / 100;
-            cmtomulticolorchkbx.Width = 13; ;
+            cmtomulticolorchkbx.Width = 13;
             cmtomulticolorchkbx.Parent = this.cmworkboardform;
 
             // body multicolor checkbox
@@ -373,7 +373,7 @@ namespace cardmaker2012
             cmbodymulticolorchkbx.CheckAlign = ContentAlignment.TopCenter;
             cmbodymulticolorchkbx.Top = cmbodytxtbx.Bottom;
             cmbodymulticolorchkbx.Left = wd / 100;
-            cmbodymulticolorchkbx.Width = 13; ;
+            cmbodymulticolorchkbx.Width = 13;
             cmbodymulticolorchkbx.Parent = this.cmworkboardform;
 
             // from multicolor checkbox
@@ -385,7 +385,7 @@ namespace cardmaker2012
             cmfrommulticolorchkbx.CheckAlign = ContentAlignment.TopCenter;
             cmfrommulticolorchkbx.Top = cmfromtxtbx.Bottom;
             cmfrommulticolorchkbx.Left = wd / 100;
-            cmfrommulticolorchkbx.Width = 13; ;
+            cmfrommulticolorchkbx.Width = 13;
             cmfrommulticolorchkbx.Parent = this.cmworkboardform;
 
             // background checkbox
@@ -643,7 +643,7 @@ namespace cardmaker2012
             cmcirclelabel.Top = cmfoldernamelabel.Bottom + 1 * ht / 100;
             cmcirclelabel.Left = cmcirclechkbx.Right + 2;
             cmcirclelabel.Width = cmcirclelabel.Text.Trim().Length * this.Font.Height / 2;
-            cmcirclelabel.ForeColor = System.Drawing.Color.Black; ;
+            cmcirclelabel.ForeColor = System.Drawing.Color.Black;
             cmcirclelabel.Parent = cmworkboardform;
 
             // square
@@ -664,7 +664,7 @@ namespace cardmaker2012
             cmsquarelabel.Top = cmfoldernamelabel.Bottom + 1 * ht / 100;
             cmsquarelabel.Left = cmsquarechkbx.Right + 2;
             cmsquarelabel.Width = cmsquarelabel.Text.Length * this.Font.Height / 2;
-            cmsquarelabel.ForeColor = System.Drawing.Color.Black; ;
+            cmsquarelabel.ForeColor = System.Drawing.Color.Black;
             cmsquarelabel.Parent = cmworkboardform;
 
             // bar
@@ -685,7 +685,7 @@ namespace cardmaker2012
             cmbarlabel.Top = cmfoldernamelabel.Bottom + 1 * ht / 100;
             cmbarlabel.Left = cmbarchkbx.Right + 2;
             cmbarlabel.Width = cmbarlabel.Text.Trim().Length * this.Font.Height;
-            cmbarlabel.ForeColor = System.Drawing.Color.Black; ;
+            cmbarlabel.ForeColor = System.Drawing.Color.Black;
             cmbarlabel.Parent = cmworkboardform;
 
             // print document
@@ -1793,7 +1793,7 @@ namespace cardmaker2012
             }
             if (cmdraftviewform.Height < 300)
             {
-                cmdraftviewform.Height = 300; ;
+                cmdraftviewform.Height = 300;
             }
 
             cmdraftviewform.Refresh();
@@ -2921,7 +2921,7 @@ namespace cardmaker2012
             System.Drawing.Graphics _cmgobj_ = System.Drawing.Graphics.FromImage(_cmreturnbmp_);
             // This copies from screen coordinates, so any window lying over the draft view at this
             // moment ends up in the picture.
-            _cmgobj_.CopyFromScreen(cmdraftviewform.Left + 25, cmdraftviewform.Top + 7 + 38, 0, 0, _cmsize_); ;
+            _cmgobj_.CopyFromScreen(cmdraftviewform.Left + 25, cmdraftviewform.Top + 7 + 38, 0, 0, _cmsize_);
             _cmgobj_.Dispose();
             _cmgrpx_.Dispose();
 
