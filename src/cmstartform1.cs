@@ -861,14 +861,7 @@ namespace cardmaker2012
         private void cm_changebackground(object sender, System.EventArgs e)
         {
             //Selecting an image as background
-            System.Windows.Forms.Button _cmsender_ = (System.Windows.Forms.Button)sender;
             System.Windows.Forms.OpenFileDialog _cmimageselect_ = new System.Windows.Forms.OpenFileDialog();
-            System.Drawing.Graphics _cmgrfx_ = cmdraftviewform.CreateGraphics();
-
-            _cmgrfx_.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-            _cmgrfx_.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-            _cmgrfx_.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
-            _cmgrfx_.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
 
             _cmimageselect_.InitialDirectory = "c:\\";
             _cmimageselect_.Filter = "Graphics |*.gif;*.jpg;*.jpeg;*.bmp;*.png;*.tif;*.icon";
@@ -901,8 +894,6 @@ namespace cardmaker2012
                             "CardMaker2012: Picture Not Loaded", System.Windows.Forms.MessageBoxButtons.OK,
                             System.Windows.Forms.MessageBoxIcon.Hand);
             }
-
-            _cmgrfx_.Dispose();
         }
 
         /// <summary>
@@ -1053,7 +1044,6 @@ namespace cardmaker2012
         private void cm_selectefolder(object sender, System.EventArgs e)
         {
             // use the folder selection component
-            System.Windows.Forms.Button _cmsender_ = (System.Windows.Forms.Button)sender;
             System.Windows.Forms.FolderBrowserDialog _cmfolderselect_ = new System.Windows.Forms.FolderBrowserDialog();
 
             System.Windows.Forms.DialogResult _cmfoldersecterror_ = System.Windows.Forms.DialogResult.None;
@@ -1829,7 +1819,6 @@ namespace cardmaker2012
             float _cmx_, _cmh_, _cmw_;
 
             string _cmstr_, _cmstr_full_;
-            char _cmch_ = 'a';
 
             _cmstr_full_ = "";
 
@@ -1989,7 +1978,6 @@ namespace cardmaker2012
 
                                 _cmstr_full_ = _cmstr_.Substring(_cmindx_, 1);
 
-                                _cmch_ = _cmstr_full_[0];
                                 if (_cmstr_full_.Trim().Length != 0)
                                 {
                                     _cmstr_full_ = _cmstr_full_.Trim();
@@ -2065,7 +2053,6 @@ namespace cardmaker2012
                                 }
 
                                 _cmstr_full_ = _cmstr_.Substring(_cmindx_, 1);
-                                _cmch_ = _cmstr_full_[0];
                                 if (_cmstr_full_.Trim().Length != 0)
                                 {
                                     _cmstr_full_ = _cmstr_full_.Trim();
@@ -2209,7 +2196,6 @@ namespace cardmaker2012
 
                                 _cmstr_full_ = _cmstr_.Substring(_cmindx_, 1);
 
-                                _cmch_ = _cmstr_full_[0];
                                 if (_cmstr_full_.Trim().Length != 0)
                                 {
                                     _cmstr_full_ = _cmstr_full_.Trim();
@@ -2269,7 +2255,6 @@ namespace cardmaker2012
                                 }
 
                                 _cmstr_full_ = _cmstr_.Substring(_cmindx_, 1);
-                                _cmch_ = _cmstr_full_[0];
                                 if (_cmstr_full_.Trim().Length != 0)
                                 {
                                     _cmstr_full_ = _cmstr_full_.Trim();
@@ -2397,7 +2382,6 @@ namespace cardmaker2012
 
                                 _cmstr_full_ = _cmstr_.Substring(_cmindx_, 1);
 
-                                _cmch_ = _cmstr_full_[0];
                                 if (_cmstr_full_.Trim().Length != 0)
                                 {
                                     _cmstr_full_ = _cmstr_full_.Trim();
@@ -2457,7 +2441,6 @@ namespace cardmaker2012
                                 }
 
                                 _cmstr_full_ = _cmstr_.Substring(_cmindx_, 1);
-                                _cmch_ = _cmstr_full_[0];
                                 if (_cmstr_full_.Trim().Length != 0)
                                 {
                                     _cmstr_full_ = _cmstr_full_.Trim();
@@ -2597,7 +2580,6 @@ namespace cardmaker2012
 
                                 _cmstr_full_ = _cmstr_.Substring(_cmindx_, 1);
 
-                                _cmch_ = _cmstr_full_[0];
                                 if (_cmstr_full_.Trim().Length != 0)
                                 {
                                     _cmstr_full_ = _cmstr_full_.Trim();
@@ -2658,7 +2640,6 @@ namespace cardmaker2012
                                 }
 
                                 _cmstr_full_ = _cmstr_.Substring(_cmindx_, 1);
-                                _cmch_ = _cmstr_full_[0];
                                 if (_cmstr_full_.Trim().Length != 0)
                                 {
                                     _cmstr_full_ = _cmstr_full_.Trim();
@@ -2907,7 +2888,6 @@ namespace cardmaker2012
             System.Drawing.Graphics _cmgrpx_;
             System.Drawing.Size _cmsize_;
 
-            Bitmap _cmreturnbmp_;
             _cmgrpx_ = cmdraftviewform.CreateGraphics();
             _cmsize_ = cmdraftviewform.Size;
             // The size and source offsets remove the window frame, the title bar and the right and
@@ -2917,15 +2897,14 @@ namespace cardmaker2012
             _cmsize_.Height = cmdraftviewform.Height - 60;
 
             System.Drawing.Bitmap _cmbmp_ = new System.Drawing.Bitmap(_cmsize_.Width, _cmsize_.Height, _cmgrpx_);
-            _cmreturnbmp_ = _cmbmp_;
-            System.Drawing.Graphics _cmgobj_ = System.Drawing.Graphics.FromImage(_cmreturnbmp_);
+            System.Drawing.Graphics _cmgobj_ = System.Drawing.Graphics.FromImage(_cmbmp_);
             // This copies from screen coordinates, so any window lying over the draft view at this
             // moment ends up in the picture.
             _cmgobj_.CopyFromScreen(cmdraftviewform.Left + 25, cmdraftviewform.Top + 7 + 38, 0, 0, _cmsize_);
             _cmgobj_.Dispose();
             _cmgrpx_.Dispose();
 
-            return _cmreturnbmp_;
+            return _cmbmp_;
         }
 
         /// <summary>
@@ -3186,7 +3165,6 @@ namespace cardmaker2012
                 {
                     try
                     {
-                        System.IO.DirectoryInfo _cmdirinfo_ = new System.IO.DirectoryInfo(this.cmfoldernametxtbx.Text.Trim());
                         System.IO.Directory.CreateDirectory(this.cmfoldernametxtbx.Text.Trim());
                     }
                     catch (System.Exception _cmexc_)
